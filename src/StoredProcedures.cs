@@ -1,0 +1,65 @@
+using System;
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+using Microsoft.SqlServer.Server;
+using System.Transactions;
+
+public class StoredProcedures
+{
+    [SqlProcedure]
+    public static int ComposeTx ()
+    {
+        int iStatus = 0;
+        // Despite its name, this flag is set when no ambient transaction exists, meaning this
+        // method must run its own local transaction.
+        bool bExternalTx = false;
+        
+        if( Transaction.Current == null )
+        {
+            bExternalTx = true;
+        }
+        
+        SqlTransaction localTx = null;
+
+        SqlConnection conn = new SqlConnection("context connection=true");
+        conn.Open();
+                
+        if (bExternalTx)
+        {
+            // The local transaction exists only when no ambient one does; otherwise the insert
+            // enlists in the caller's transaction.
+            localTx = conn.BeginTransaction();
+        }
+    
+        try 
+        {
+            SqlCommand sqlComm = new SqlCommand("INSERT jobs VALUES('New job', 10, 10)", conn);
+            if (localTx != null)
+            {
+                sqlComm.Transaction = localTx;
+            }
+
+            int affectedCount = sqlComm.ExecuteNonQuery(); 
+            
+            if (bExternalTx)
+            {
+                localTx.Commit();
+            }
+        }
+        catch(Exception ex)
+        {
+            if( bExternalTx )
+            {
+                localTx.Rollback();
+            }
+            else
+            {
+                // With an enclosing transaction, the exception is swallowed and 50010 is returned,
+                // leaving commit or rollback to the caller.
+                iStatus = 50010;
+            }
+        }
+        conn.Dispose();
+        return( iStatus );
+    }
+};
