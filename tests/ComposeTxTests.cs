@@ -1,0 +1,39 @@
+#:package xunit.v3@3.2.2
+#:project ../src
+using System.Data.SqlClient;
+using System.Transactions;
+using MySqlConnector;
+using Xunit;
+
+public class ComposeTxJob
+{
+    static object? Run(string sql)
+    {
+        using MySqlConnection conn = new SqlConnection("context connection=true");
+        conn.Open();
+        return new MySqlCommand(sql, conn).ExecuteScalar();
+    }
+
+    [Fact]
+    public void AddsRowAloneOrInCallersTransaction()
+    {
+        var rows = Run("SELECT COUNT(*) FROM jobs");
+        Assert.Equal(0, StoredProcedures.ComposeTx());
+        using (new TransactionScope())
+        {
+            Assert.Equal(0, StoredProcedures.ComposeTx());
+        }
+        Assert.Equal((long)rows! + 1, Run("SELECT COUNT(*) FROM jobs"));
+
+        Run("RENAME TABLE jobs TO jobs_away");
+        try
+        {
+            using var callersTransaction = new TransactionScope();
+            Assert.Equal(50010, StoredProcedures.ComposeTx());
+        }
+        finally
+        {
+            Run("RENAME TABLE jobs_away TO jobs");
+        }
+    }
+}
