@@ -7,7 +7,7 @@ using Xunit;
 
 public class ComposeTxJob
 {
-    static object? Run(string sql)
+    static object? Run(string sql = "SELECT COUNT(*) FROM jobs")
     {
         using MySqlConnection conn = new SqlConnection("context connection=true");
         conn.Open();
@@ -17,13 +17,14 @@ public class ComposeTxJob
     [Fact]
     public void AddsRowAloneOrInCallersTransaction()
     {
-        var rows = Run("SELECT COUNT(*) FROM jobs");
+        var expected = (long)Run()! + 1;
         Assert.Equal(0, StoredProcedures.ComposeTx());
+        Assert.Equal(expected, Run());
         using (new TransactionScope())
         {
             Assert.Equal(0, StoredProcedures.ComposeTx());
         }
-        Assert.Equal((long)rows! + 1, Run("SELECT COUNT(*) FROM jobs"));
+        Assert.Equal(expected, Run());
 
         Run("RENAME TABLE jobs TO jobs_away");
         try
