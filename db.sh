@@ -1,5 +1,3 @@
-#!/bin/sh
-# Starts the MariaDB database that the stand-in for SQL Server opens.
 set -e
 command -v mariadbd >/dev/null || { apt-get update && apt-get install -y mariadb-server; }
 service mariadb start

@@ -1,4 +1,4 @@
-// Does SQL Server's part: calls ComposeTx, given commit or rollback in a caller's transaction.
+// Calls ComposeTx as SQL Server does, given commit or rollback in its transaction.
 #:project ../src
 using System.Transactions;
 

@@ -51,6 +51,7 @@ public class StoredProcedures
             if( bExternalTx )
             {
                 localTx.Rollback();
+                throw;
             }
             else
             {

@@ -29,6 +29,7 @@ public class ComposeTxJob
         Run("RENAME TABLE jobs TO jobs_away");
         try
         {
+            Assert.Throws<MySqlException>(() => StoredProcedures.ComposeTx());
             using var callersTransaction = new TransactionScope();
             Assert.Equal(50010, StoredProcedures.ComposeTx());
         }
