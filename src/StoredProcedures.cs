@@ -10,13 +10,13 @@ public class StoredProcedures
     public static int ComposeTx ()
     {
         int iStatus = 0;
-        // Despite its name, this flag is set when no ambient transaction exists, meaning this
+        // Set when no ambient transaction exists, meaning this
         // method must run its own local transaction.
-        bool bExternalTx = false;
+        bool bLocalTx = false;
         
         if( Transaction.Current == null )
         {
-            bExternalTx = true;
+            bLocalTx = true;
         }
         
         SqlTransaction localTx = null;
@@ -24,7 +24,7 @@ public class StoredProcedures
         SqlConnection conn = new SqlConnection("context connection=true");
         conn.Open();
                 
-        if (bExternalTx)
+        if (bLocalTx)
         {
             // The local transaction exists only when no ambient one does; otherwise the insert
             // enlists in the caller's transaction.
@@ -41,14 +41,14 @@ public class StoredProcedures
 
             int affectedCount = sqlComm.ExecuteNonQuery(); 
             
-            if (bExternalTx)
+            if (bLocalTx)
             {
                 localTx.Commit();
             }
         }
         catch(Exception ex)
         {
-            if( bExternalTx )
+            if( bLocalTx )
             {
                 localTx.Rollback();
                 throw;
