@@ -39,7 +39,7 @@ public class StoredProcedures
                 sqlComm.Transaction = localTx;
             }
 
-            int affectedCount = sqlComm.ExecuteNonQuery(); 
+            sqlComm.ExecuteNonQuery(); 
             
             if (bLocalTx)
             {
